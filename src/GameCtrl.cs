@@ -86,3 +86,21 @@ public class GameCtrlEntity : BaseEntity
         return m_dGCEdata.m_pStateMachine;
     }
 }
+
+/// <summary>
+/// The component that the engine runs: it makes the entity at Start and runs it each frame.
+/// </summary>
+public class GameCtrl : MonoBehaviour
+{
+    public GameCtrlEntity m_pEntity;
+
+    public void Start()
+    {
+        m_pEntity = new GameCtrlEntity(this);
+    }
+
+    public void Update()
+    {
+        m_pEntity.MyUpdate();
+    }
+}

@@ -1,0 +1,11 @@
+public class FlexibleTimeRegulator
+{
+}
+
+public class FlexibleRealTimeRegulator
+{
+}
+
+public class FlexibleTimeRegulatorFirstTime
+{
+}
