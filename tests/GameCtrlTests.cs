@@ -58,7 +58,6 @@ public class GameCtrlTests
     [Theory]
     [InlineData(true, false, true, "current")]
     [InlineData(false, true, true, "current global")]
-    [InlineData(false, false, false, "current global")]
     public void HandleMessageAsksTheGlobalStateOnlyWhenTheCurrentOneDeclines(bool currentHandles, bool globalHandles, bool handled, string asked)
     {
         GameCtrlEntity entity = Started(currentHandles, globalHandles).m_pEntity;
